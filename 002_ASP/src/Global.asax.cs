@@ -33,7 +33,7 @@ namespace ASP
                 string err = baseex.InnerException + " - " + baseex.Message + " - " + baseex.StackTrace;
                 err = err + " - " + Request.Url.OriginalString;
                 err = err + " - " + Request.Url.ToString();
-                pelrilor.bll.bizObject.logErrs(err);
+                bizObject.logErrs(err);
             }
             catch
             {
@@ -42,11 +42,11 @@ namespace ASP
 
         private void Session_Start(Object sender, EventArgs e)
         {
-            pelrilor.bll.bizObject.newSession();
+            bizObject.newSession();
 
             // Fires when the session is started
 
-            if (pelrilor.bll.bizObject.UseBookmarks)
+            if (bizObject.UseBookmarks)
             {
                 pelrilor.user.bll.bizUser.checkCookie();
             }
@@ -165,7 +165,7 @@ namespace ASP
                     bool small = app.Contains("thumbsmall/");
 
                     string pidpage = lastParam.Substring(0, (lastParam.Length - 4));
-                    string path = pelrilor.bll.bizObject.getThumbnailPath(pidpage, small);
+                    string path = bizObject.getThumbnailPath(pidpage, small);
                     if (path != "")
                     {
                         serveImage(path);
@@ -213,7 +213,7 @@ namespace ASP
 
 
                 else
-                    if (pelrilor.bll.bizObject.IsNumeric(lastParam))
+                    if (bizObject.IsNumeric(lastParam))
                     {
                         if ((alist.Length == 2) || ((alist.Length == 3) && (alist.GetValue(1).ToString() == "beta")) || ((alist.Length == 3) && (alist.GetValue(1).ToString() == "hbsite")))
                         {
@@ -224,7 +224,7 @@ namespace ASP
                     else
                         if (!lastParam.Contains("."))
                         {
-                            if (pelrilor.bll.bizObject.goodRequestParam(lastParam))
+                            if (bizObject.goodRequestParam(lastParam))
                             {
                                 app = "~/browse.aspx?req=" + lastParam;
                                 System.Web.HttpContext.Current.RewritePath(app);
@@ -234,7 +234,7 @@ namespace ASP
                             if (app.Contains("/root/data/pdfs/") && lastParam.Substring(lastParam.Length - 4, 4) == ".pdf")
                             {
                                 string catname = alist[alist.Length - 2];
-                                seferExp = pelrilor.bll.bizObject.getSeferByName(catname, lastParam);
+                                seferExp = bizObject.getSeferByName(catname, lastParam);
                                 if (seferExp != null)
                                 {
                                     Response.Status = "301 Moved Permanently";
@@ -263,8 +263,8 @@ namespace ASP
                                         if (ind > 0)
                                         {
                                             string id = app.Substring((ind + 5), (app.Length - ind - 5));
-                                            pelrilor.bll.bizObject.logErrs("redirecting mimevia: " + (Request.UrlReferrer != null ? Request.UrlReferrer.AbsolutePath : ""));
-                                            if (pelrilor.bll.bizObject.IsNumeric(id))
+                                            bizObject.logErrs("redirecting mimevia: " + (Request.UrlReferrer != null ? Request.UrlReferrer.AbsolutePath : ""));
+                                            if (bizObject.IsNumeric(id))
                                             {
                                                 rr += id;
                                             }
@@ -319,7 +319,7 @@ namespace ASP
                 {
                     if (Request.UrlReferrer != null)
                     {
-                        pelrilor.bll.bizObject.logErrs("adword: " + Request.UrlReferrer.ToString());
+                        bizObject.logErrs("adword: " + Request.UrlReferrer.ToString());
                     }
                 }
                 catch
@@ -354,7 +354,7 @@ namespace ASP
             lastparam = lastparam.Replace("_", "&pgnum=");
 
             url = "http://" + url + lastparam;
-            pelrilor.bll.bizObject.logErrs("Google referer REDIRECT: " + url);
+            bizObject.logErrs("Google referer REDIRECT: " + url);
             Response.Redirect(url);
         }
 

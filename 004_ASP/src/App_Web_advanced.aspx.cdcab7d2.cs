@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using hb.views;
 using pelrilor.bll;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -5,7 +5,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using pelrilor.bll;
 
-public partial class browse : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public partial class detail : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected Label lblNotfound;
     protected Label lblHebSefername;

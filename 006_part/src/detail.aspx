@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Title="" Inherits="browse" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Title="" Inherits="detail" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="cpMstr" runat="server">
     <asp:Label ID="lblNotfound" runat="server" Width="920px" Visible="false" Text="Sefer Not Found" CssClass="aligncenter"></asp:Label>
     <asp:Panel ID="pnlDetails" runat="server" Width="920px"><asp:Label CssClass="sefername" ID="lblHebSefername" runat="server"></asp:Label></td>

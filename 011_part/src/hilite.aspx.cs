@@ -9,10 +9,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 
 using dtSearch.Engine;
-using JALVABEX_Utils;
 using pelrilor.hiliter;
 using pelrilor.bll;
-using pelrilor.common;
 
 /// <summary>
 /// Serves hit highlights for one PDF page as XML. IRequiresSessionState is needed because the

@@ -10,9 +10,7 @@ using System.Drawing.Imaging;
 using System.Data.OleDb;
 using System.Web.SessionState;
 
-using hr.ssi;
 using pelrilor.bll;
-using pelrilor.bll.parse;
 
 /// <summary>
 ///    This class handles launching and support operations for

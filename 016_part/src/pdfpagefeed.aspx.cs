@@ -11,17 +11,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Xsl;
 using System.IO;
-using pelrilor.DL;
 using pelrilor.bll;
-using pelrilor.BLL.Controller;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
 
 using System.Data.SqlClient;
-using IQ.Lib;
 
-using AjaxControlToolkit;
-using dbaccess;
 
 /// <summary>
 /// Serves a single page of a sefer as a PDF, either from a prepared single-page file or extracted from the full sefer PDF.

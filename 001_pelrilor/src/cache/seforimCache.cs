@@ -8,7 +8,7 @@ using pelrilor.bll;
 using pelrilor.db;
 using System.Web;
 using System.Web.UI.WebControls;
-using pelrilor.shas.bizShas;
+using static pelrilor.shas.bizShas;
 
 
 namespace pelrilor.cache

@@ -43,7 +43,7 @@ namespace pelrilor.rambam.bll
             }
             catch (Exception ex)
             {
-                pelrilor.bll.bizObject.logErrs(ex.Message);
+                bizObject.logErrs(ex.Message);
             }
         }
 
