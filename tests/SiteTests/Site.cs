@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace SiteTests
+{
+    /// <summary>A browser-like client of the running site: one cookie jar, so one session.</summary>
+    public class Site
+    {
+        public static readonly string Url = (Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080").TrimEnd('/') + "/";
+        public readonly CookieContainer Cookies = new CookieContainer();
+        readonly HttpClient client;
+
+        public Site()
+        {
+            client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false })
+            {
+                BaseAddress = new Uri(Url),
+                Timeout = TimeSpan.FromMinutes(3)
+            };
+        }
+
+        public HttpResponseMessage Get(string path, string range = null)
+        {
+            var req = new HttpRequestMessage(HttpMethod.Get, path);
+            if (range != null)
+                req.Headers.TryAddWithoutValidation("Range", range);
+            return client.SendAsync(req).Result;
+        }
+
+        public string Text(string path)
+        {
+            return Get(path).Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>Posts a page's form back with its hidden fields, the given values and the
+        /// button named by its name attribute suffix.</summary>
+        public string Post(string path, string page, Dictionary<string, string> values)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+            foreach (var kv in values)
+                form[FieldName(page, kv.Key)] = kv.Value;
+            var resp = client.PostAsync(path, new FormUrlEncodedContent(form)).Result;
+            return resp.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>The full name of the form field whose name ends with the given id.</summary>
+        public static string FieldName(string page, string id)
+        {
+            Match m = Regex.Match(page, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            return m.Success ? m.Groups[1].Value : id;
+        }
+    }
+}
