@@ -20,7 +20,7 @@ for i in $(seq 1 120); do
 done
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
-mono "$RUNNER" out/bin/SiteTests/SiteTests.dll -noshadow -xml out/test-results.xml "$@"
+mono "$RUNNER" out/bin/SiteTests/SiteTests.dll -noshadow -parallel none -xml out/test-results.xml "$@"
 RC=$?
 set -e
 python3 - <<'PY'

@@ -523,7 +523,8 @@ public static class bizObject
         
     }
     /// <summary>
-    /// Returns null when all four search fields are null, or when the state is flagged invalid. The
+    /// Returns an empty list when all four search fields are null, or when the state is flagged
+    /// invalid (not null: Mono's ObjectDataSource binds a null result as one empty row). The
     /// flag is reset as it is consumed, so it blocks only one search.
     /// </summary>
     public static BindingList<sefer> getSeforim(string title, string auth, string desc, string ocr, string fuzz,string filespec,int PagerPos)
@@ -535,11 +536,11 @@ public static class bizObject
         }        
         state states = currState();
         if (title == null && auth == null && desc == null && ocr == null)
-        { return null; }
+        { return new BindingList<sefer>(); }
         if (states.invalidSearch)
         {
             states.invalidSearch = false;
-            return null;
+            return new BindingList<sefer>();
         }
 
         List<sefer> sfList;
@@ -599,7 +600,7 @@ public static class bizObject
             BindingList<sefer> bl = new BindingList<sefer>(sfList);
             return bl;
         }
-        return null;
+        return new BindingList<sefer>();
     }
     /// <summary>
     /// An empty OCR term falls back to the plain catalogue search. Otherwise the search runs only
@@ -611,7 +612,7 @@ public static class bizObject
         if (states.invalidSearch)
         {
             states.invalidSearch = false;
-            return null;
+            return new BindingList<sefer>();
         }
 
         if (ocr == null || ocr == "")
@@ -638,7 +639,7 @@ public static class bizObject
                 }
             }
         }
-            return null;    
+            return new BindingList<sefer>();    
     }
     /// <summary>
     /// A slug naming a Hebrew letter browses by that letter. Otherwise the category slug maps to
@@ -651,7 +652,7 @@ public static class bizObject
        
 
         if (title == null || title == "" || title == "browse")
-        { return null; }
+        { return new BindingList<sefer>(); }
 
         string s = isAlephBeis(title);
         if (s != "")
@@ -680,7 +681,7 @@ public static class bizObject
             BindingList<sefer> bl = new BindingList<sefer>(sfList);
             return bl;
         }
-        return null;
+        return new BindingList<sefer>();
                    
     }
 
@@ -1298,7 +1299,7 @@ public static class bizObject
         foreach (string dir in dirs)
         {
             //NOTE: foolery because of translogic limits, no inline initializers for collections
-            _kvpSubfolders.Add(new KeyValuePair(((i += 1)).ToString(), dir.Replace(_pdfPath, "")));
+            _kvpSubfolders.Add(new KeyValuePair(((i += 1)).ToString(), Path.GetFileName(dir)));
         }
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Web;
 
@@ -28,12 +29,13 @@ namespace SiteTests
             var req = new HttpRequestMessage(HttpMethod.Get, path);
             if (range != null)
                 req.Headers.TryAddWithoutValidation("Range", range);
-            return client.SendAsync(req).Result;
+            // Task.Run: blocking on a task inside xunit's synchronization context can deadlock.
+            return Task.Run(() => client.SendAsync(req)).Result;
         }
 
         public string Text(string path)
         {
-            return Get(path).Content.ReadAsStringAsync().Result;
+            return Task.Run(() => Get(path).Content.ReadAsStringAsync()).Result;
         }
 
         /// <summary>Posts a page's form back with its hidden fields, the given values and the
@@ -45,8 +47,7 @@ namespace SiteTests
                 form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
             foreach (var kv in values)
                 form[FieldName(page, kv.Key)] = kv.Value;
-            var resp = client.PostAsync(path, new FormUrlEncodedContent(form)).Result;
-            return resp.Content.ReadAsStringAsync().Result;
+            return Task.Run(async () => await (await client.PostAsync(path, new FormUrlEncodedContent(form))).Content.ReadAsStringAsync()).Result;
         }
 
         /// <summary>The full name of the form field whose name ends with the given id.</summary>
