@@ -15,7 +15,7 @@ SITE_PID=$!
 trap 'kill $SITE_PID 2>/dev/null; wait $SITE_PID 2>/dev/null || true' EXIT
 export SITE_URL=http://127.0.0.1:$PORT/
 for i in $(seq 1 120); do
-    curl -s -o /dev/null -m 120 "${SITE_URL}about" && break
+    curl -sf -o /dev/null -m 120 "${SITE_URL}about" && break
     sleep 1
 done
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
