@@ -6,6 +6,7 @@ cd "$(dirname "$0")/.."
 dotnet build build/Site.csproj -nologo -v q
 dotnet build tests/SiteTests/SiteTests.csproj -nologo -v q
 DATA=$PWD/out/testdata
+rm -rf "$DATA"
 scripts/mkdata.sh "$DATA" tests/data
 PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
 FCGI_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
@@ -13,7 +14,7 @@ export FCGI_PORT
 ./start.sh "$DATA" "$PORT" > out/site-test.log 2>&1 &
 SITE_PID=$!
 trap 'kill $SITE_PID 2>/dev/null; wait $SITE_PID 2>/dev/null || true' EXIT
-export SITE_URL=http://127.0.0.1:$PORT/
+export SITE_URL=http://127.0.0.1:$PORT/ SITE_DIR=$PWD/out/site DATA_DIR=$DATA
 for i in $(seq 1 120); do
     curl -sf -o /dev/null -m 120 "${SITE_URL}about" && break
     sleep 1

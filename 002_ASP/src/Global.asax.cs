@@ -339,7 +339,7 @@ namespace ASP
                 Response.ContentType = "image/jpeg";
                 Response.AddHeader("Expires", DateTime.Now.AddMonths(1).ToString());
                 Response.TransmitFile(path);
-                Response.End();
+                CompleteRequest();
             }
             catch{}
         }

@@ -1,7 +1,17 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Title="" Inherits="detail" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="cpMstr" runat="server">
     <asp:Label ID="lblNotfound" runat="server" Width="920px" Visible="false" Text="Sefer Not Found" CssClass="aligncenter"></asp:Label>
-    <asp:Panel ID="pnlDetails" runat="server" Width="920px"><asp:Label CssClass="sefername" ID="lblHebSefername" runat="server"></asp:Label></td>
+    <asp:Panel ID="pnlDetails" runat="server" Width="920px">
+        <table style="width: 100%">
+            <tr>
+                <td style="vertical-align: top">
+                    <div>
+                    <table>
+                        <tr>
+                            <td class="detaillabel">
+                                ספר</td>
+                            <td class="detailcontent">
+                                <asp:Label CssClass="sefername" ID="lblHebSefername" runat="server"></asp:Label></td>
                         </tr>
                         <tr>
                             <td class="detaillabel">
@@ -50,7 +60,14 @@
 
     <script type="text/javascript">
     var sysDark='<%= System.Drawing.ColorTranslator.ToHtml(bizObject.siteColor()) %>'
-        ,sysLite='<%= System.Drawing.ColorTranslator.ToHtml(bizObject.siteColorPale()) %><%= _seferid %>'+'&st='+escape(el.value));
+        ,sysLite='<%= System.Drawing.ColorTranslator.ToHtml(bizObject.siteColorPale()) %>';
+    // "Search in this Sefer": asks for a term and opens the reader on this sefer with it.
+    function cClick() {
+    }
+    function sits() {
+        var el = { value: window.prompt('Search in this Sefer חפש בתוך ספר זה', '') };
+        if (!el.value) return false;
+        window.open('pdfpager.aspx?req=<%= _seferid %>'+'&st='+escape(el.value));
         cClick();
     }    
     </script>

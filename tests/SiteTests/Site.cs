@@ -11,6 +11,9 @@ namespace SiteTests
     /// <summary>A browser-like client of the running site: one cookie jar, so one session.</summary>
     public class Site
     {
+        /// <summary>The laid-out site folder (its web.config) and the test data folder.</summary>
+        public static readonly string SiteDir = Environment.GetEnvironmentVariable("SITE_DIR") ?? "out/site";
+        public static readonly string DataDir = Environment.GetEnvironmentVariable("DATA_DIR") ?? "out/data";
         public static readonly string Url = (Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080").TrimEnd('/') + "/";
         public readonly CookieContainer Cookies = new CookieContainer();
         readonly HttpClient client;
@@ -31,6 +34,23 @@ namespace SiteTests
                 req.Headers.TryAddWithoutValidation("Range", range);
             // Task.Run: blocking on a task inside xunit's synchronization context can deadlock.
             return Task.Run(() => client.SendAsync(req)).Result;
+        }
+
+        public byte[] Bytes(string path)
+        {
+            return Task.Run(() => Get(path).Content.ReadAsByteArrayAsync()).Result;
+        }
+
+        /// <summary>Sets one appSetting of the running site and waits until the site has
+        /// restarted with it.</summary>
+        public static void SetAppSetting(string key, string value)
+        {
+            string path = System.IO.Path.Combine(SiteDir, "web.config");
+            string config = System.IO.File.ReadAllText(path);
+            config = Regex.Replace(config, "key=\"" + Regex.Escape(key) + "\" value=\"[^\"]*\"", "key=\"" + key + "\" value=\"" + value + "\"");
+            System.IO.File.WriteAllText(path, config);
+            System.Threading.Thread.Sleep(3000);
+            new Site().Text("about");
         }
 
         public string Text(string path)
