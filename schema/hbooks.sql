@@ -5,7 +5,7 @@ CREATE TABLE IF NOT EXISTS sefer (seferid int PRIMARY KEY, sefername text, searc
   engplace text, engyear text, fname text, subfolder text, sfsize int, numpages text, wordcount int,
   categories text, description1 text, libdesc text, externalUrl text, source text, uliid text,
   oclcid text, srcid text, srccode text, goodfile text);
-CREATE TABLE IF NOT EXISTS sefercontent (sfrid int, pgnum int, hnum text, pkey text);
+CREATE TABLE IF NOT EXISTS sefercontent (sfrid int, pgnum int, hnum text, pkey int);
 CREATE TABLE IF NOT EXISTS dtnums (engnum int, hebdate text);
 CREATE TABLE IF NOT EXISTS seforimshas (msnum int, hbmesechta text, startpage int, seferid int,
   maxdaf text, fname text, subfolder text);

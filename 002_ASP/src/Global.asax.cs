@@ -195,6 +195,7 @@ namespace ASP
                     {
                         Response.Status = "404 Not Found";
                         Response.Write("Not found");
+                        CompleteRequest();
                         return;
                     }
 

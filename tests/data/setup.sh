@@ -20,3 +20,6 @@ while IFS=$'\t' read -r id sub pages title; do
     # the catalogue index document of this sefer
     sqlite3 "$DATA/hbooks.db" "select 'filename: db' || char(92) || seferid || char(10) || 'goodfile: ' || goodfile || char(10) || 'fname: ' || fname || char(10) || 'subfolder: ' || subfolder || char(10) || 'sefername: ' || sefername || char(10) || 'engtitle: ' || engtitle || char(10) || 'authfullname: ' || authfullname || char(10) || 'engauth: ' || engauth || char(10) || 'pubplace: ' || pubplace || char(10) || 'pubdate: ' || pubdate || char(10) || 'engplace: ' || engplace || char(10) || 'engyear: ' || engyear || char(10) || 'seferid: ' || seferid || char(10) || char(10) || description1 from sefer where seferid=$id" > "$DATA/db_idx/$id.txt"
 done
+# a prepared single page (served when singlePagePDFs is 1)
+mkdir -p "$DATA/single/Common/101"
+python3 "$HERE/mkpdf.py" "$DATA/single/Common/101/101_1.pdf" "prepared" "Prepared single page 1"

@@ -173,12 +173,13 @@ namespace pelrilor.dts
                         //this is a SPECIFIC SEFER index.
                         {
                             // Only the first backslash segment of the file spec, with wildcards
-                            // removed, picks the single index to search.
+                            // removed and lowercased like the names above, picks the single
+                            // index to search.
                             string fsAdj = so.fileSpec.Replace("*", "");
                             string[] sfspec = fsAdj.Split('\\');
 
 
-                           string specPath = bizObject.idxPath + sfspec[0] + "_idx";
+                           string specPath = bizObject.idxPath + sfspec[0].ToLower() + "_idx";
                            if (isInIdxPath(specPath))
                                job.IndexesToSearch.Add(specPath);
                         }
