@@ -11,7 +11,7 @@ using System.Collections.Generic;
 
 using pelrilor.rambam.bll;
 using pelrilor.bll;
-public partial class rambam :System.Web.UI.Page{
+public partial class rambam :System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState{
 	
 	
 	protected DefaultProfile Profile {
@@ -233,7 +233,7 @@ public partial class rambam :System.Web.UI.Page{
 		string cls="";
 		string style , linkP="" ;
 		LiteralControl lit;
-		foreach(KeyValuePair<string,string> li in _currSelection.Allpeirushim)
+		foreach(KeyValuePair li in _currSelection.Allpeirushim)
 		{
 			cls="linky";
 			style="";
@@ -548,9 +548,8 @@ public partial class rambam :System.Web.UI.Page{
 			lit = new LiteralControl(pl);
 			phPrev.Controls.Add(lit);
 		}
-		// The next link is compared with Count-1, so the last item in the dropdown gets no next
-		// link.
-		if(hitNum < (ddlHilites.Items.Count-1))
+		// hitNum is 1-based, so the last item in the dropdown gets no next link.
+		if(hitNum < ddlHilites.Items.Count)
 		{
 			int nx = hitNum+1;
 			string nl = links.Replace ("@",nx.ToString());

@@ -32,7 +32,8 @@ namespace SiteTests
         public void HomeFullTextSearchShowsHitsAndTheViewLink()
         {
             string page = HomeSearch("", "", "emunah");
-            Assert.Contains("2 Seforim found", page);
+            // the two books and the Rambam row
+            Assert.Contains("3 Seforim found", page);
             Assert.Contains(">ספר התניא</a>", page);
             Assert.Contains(">חובות הלבבות</a>", page);
             // the book with more hits comes first, with a View link to the reader
