@@ -155,7 +155,7 @@ public partial class _shas : System.Web.UI.Page
         string txtDaf = ddlDafim.SelectedItem.Value.Replace("b", "");
         string side = ddlDafim.SelectedItem.Value.Contains("b") ? "2" : "1";
         BindingList<AmudPart> data = bizShas.getAmud(mesechta.MesechtaID.ToString(), txtDaf, side);
-        if (data != null)
+        if (data != null && data.Count > 0)
         {
             gptRepeater.Visible = true;
             gptRepeater.DataSource = data;

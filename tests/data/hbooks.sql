@@ -21,3 +21,14 @@ INSERT INTO prelinked (rrow, mrow) VALUES (1, 1), (1, 2), (1, 3), (2, 3);
 INSERT INTO bios (bid, meftitle, biotxt) VALUES (1, 'כסף משנה', 'Bio of the Kesef Mishneh'), (2, 'השגות הראבד', 'Bio of the Raavad');
 INSERT INTO engshiurim (halachoname, startperek, starthalocha, endperek, endhalocha, mp3link) VALUES
  ('יסודי התורה', 1, 1, 1, 2, 'http://audio.aldero.org/shiurim/yesodei1.mp3');
+-- Shas: two mesechtos with their books, Hebrew numerals, daf yomi (dated by setup.sh), a referring
+-- sefer and the text of one amud
+INSERT INTO seforimshas (msnum, hbmesechta, startpage, seferid, maxdaf, fname, subfolder) VALUES
+ (1, 'ברכות', 2, 201, '4b', '201.pdf', 'Shas'), (2, 'שבת', 1, 202, '3', '202.pdf', 'Shas');
+INSERT INTO dtnums (engnum, hebdate) VALUES (5002, 'ב'), (5003, 'ג'), (5004, 'ד');
+INSERT INTO referring (rmnum, rdaf, rhbid, rstartpage, rendpage) VALUES (1, '3', 101, 2, 3);
+INSERT INTO gpt (msechta, msechtanum, abspage, spart, daf, amud, secamud, gptcopy) VALUES
+ ('ברכות', 1, 4, 'משנה', 'ג', 'א', '1', 'Mishna text of daf 3a'),
+ ('ברכות', 1, 4, 'גמרא', 'ג', 'א', '1', 'Gemara text of daf 3a');
+INSERT INTO partorder (part, sorder) VALUES ('משנה', 1), ('גמרא', 2);
+INSERT INTO hebnum (heb, sec) VALUES ('ג', '3');

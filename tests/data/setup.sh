@@ -23,3 +23,10 @@ done
 # a prepared single page (served when singlePagePDFs is 1)
 mkdir -p "$DATA/single/Common/101"
 python3 "$HERE/mkpdf.py" "$DATA/single/Common/101/101_1.pdf" "prepared" "Prepared single page 1"
+# daf yomi: today's daf and yesterday's
+sqlite3 "$DATA/hbooks.db" "INSERT INTO dafyomi (mnum, daf, seculardate, hbdtdesc, hebdaf) VALUES (1, '3', date('now', 'localtime'), 'today', 'ג'), (1, '2', date('now', 'localtime', '-1 day'), 'yesterday', 'ב')"
+# the Shas volumes: one page per amud after the start page
+mkdir -p "$DATA/pdfs/Shas"
+for id in 201 202; do
+    python3 "$HERE/mkpdf.py" "$DATA/pdfs/Shas/$id.pdf" "shas $id" "shas $id page 1" "shas $id page 2" "shas $id page 3" "shas $id page 4" "shas $id page 5" "shas $id page 6" "shas $id page 7" "shas $id page 8"
+done
