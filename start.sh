@@ -9,6 +9,7 @@ SITE=$ROOT/out/site
 DATA=${1:-}
 PORT=${2:-8080}
 FCGI=${FCGI_PORT:-$((PORT + 1000))}
+ULI=${ULI_PORT:-8079}   # the ULI catalogue stand-in (stubs/uli), started on its own
 RUN=$ROOT/out/run/$PORT
 
 dotnet build build/Site.csproj -nologo -v q >/dev/null || { echo "build failed: dotnet build build/Site.csproj"; exit 1; }
@@ -21,6 +22,7 @@ mkdir -p "$RUN"/{body,fastcgi,proxy,uwsgi,scgi}
 # The settings that point at this data folder.
 sed -i -e "s#key=\"dataFolder\" value=\"[^\"]*\"#key=\"dataFolder\" value=\"$DATA\"#" \
        -e "s#key=\"singlePagePath\" value=\"[^\"]*\"#key=\"singlePagePath\" value=\"${DATA}single/\"#" \
+       -e "s#proxyaddress=\"[^\"]*\"#proxyaddress=\"http://127.0.0.1:$ULI\"#" \
        "$SITE/web.config"
 sed -e "s#@RUN@#$RUN#g" -e "s#@PORT@#$PORT#g" -e "s#@FCGI@#$FCGI#g" -e "s#@ROOT@#$SITE#g" \
     build/nginx.conf > "$RUN/nginx.conf"

@@ -10,10 +10,13 @@ rm -rf "$DATA"
 scripts/mkdata.sh "$DATA" tests/data
 PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
 FCGI_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
-export FCGI_PORT
+ULI_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
+export FCGI_PORT ULI_PORT
+mono out/bin/UliCatalogue/UliCatalogue.exe "$ULI_PORT" > out/uli-test.log 2>&1 &
+export ULI_STUB_PID=$!
 ./start.sh "$DATA" "$PORT" > out/site-test.log 2>&1 &
 SITE_PID=$!
-trap 'kill $SITE_PID 2>/dev/null; wait $SITE_PID 2>/dev/null || true' EXIT
+trap 'kill $SITE_PID $ULI_STUB_PID 2>/dev/null; wait $SITE_PID 2>/dev/null || true' EXIT
 export SITE_URL=http://127.0.0.1:$PORT/ SITE_DIR=$PWD/out/site DATA_DIR=$DATA
 for i in $(seq 1 120); do
     curl -sf -o /dev/null -m 120 "${SITE_URL}about" && break

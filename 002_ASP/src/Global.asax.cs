@@ -140,6 +140,10 @@ namespace ASP
             {
                 System.Web.HttpContext.Current.RewritePath("~/about.aspx");
             }
+            else if ((lastParam == "bookmarks"))
+            {
+                System.Web.HttpContext.Current.RewritePath("~/bookmarks.aspx");
+            }
             else if ((lastParam == "favicon.ico") 
                         && Request.Url.Host.ToString().ToLower().Contains("chabad"))
             {

@@ -226,8 +226,25 @@ public partial class detail : System.Web.UI.Page, System.Web.SessionState.IRequi
         int sep = url.IndexOfAny(new[] { '/', '?', '#' });
         return (colon >= 0 && (sep < 0 || colon < sep)) ? "" : url;
     }
+    /// <summary>
+    /// With bookmarks on, a visitor who is not logged in gets the link to the login page, and a
+    /// logged-in one the bookmarker, which adds page 1 of this sefer through bmUtil.aspx.
+    /// </summary>
     private void showLoginFunction(sefer sf)
     {
+        if (!bizObject.UseBookmarks)
+            return;
+        if (bizObject.currState().userName == "")
+        {
+            pnlLL.Visible = true;
+            return;
+        }
+        pnlBookmarker.Visible = true;
+        ClientScript.RegisterClientScriptInclude("ajax", "media/hb_ajax.js");
+        ClientScript.RegisterClientScriptBlock(GetType(), "bookmarkAdded",
+            "function bookmarkAdded(){document.getElementById('successmsg').style.display='';}", true);
+        lbBM.OnClientClick = "callServer('bmUtil.aspx?addbookmark=1&seferid=" + sf.seferID + "&pagenum=1&comment='+escape(document.getElementById('"
+            + tbComment.ClientID + "').value),'','bookmarkAdded','');return false;";
     }
 
 

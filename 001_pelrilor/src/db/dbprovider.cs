@@ -27,7 +27,7 @@ namespace pelrilor.db
 
                 KeyValuePair kv = new KeyValuePair("System.Data.SQLite", string.Format("Data Source={0}hbooks.db;Pooling=true;", bizObject.appDataPath));
                 _providerList.Add(kv);
-                _providerList.Add(new KeyValuePair("System.Data.SQLite", string.Format("Data Source={0}user.db;Pooling=true;", bizObject.appDataPath)));
+                _providerList.Add(new KeyValuePair("System.Data.SQLite", string.Format("Data Source={0}user.db;Pooling=true;DateTimeFormat=CurrentCulture;", bizObject.appDataPath)));
         }
         public static string ProviderName
         {

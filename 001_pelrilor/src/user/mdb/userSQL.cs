@@ -72,8 +72,8 @@ namespace pelrilor.user.mdb
         
         }
         /// <summary>
-        /// Returns a new guid even when the username already exists and no row is inserted, so a
-        /// returned guid does not show that an account was created. Empty input returns "".
+        /// Returns the new user's guid, or "" when the username already exists or the input is
+        /// empty.
         /// </summary>
         public string createLogin(string userid, string encryptedPWD)
         {
@@ -108,6 +108,8 @@ namespace pelrilor.user.mdb
                     cmd.ExecuteNonQuery();
  
                 }
+                else
+                    guid = "";
             }
             return guid;
         }
