@@ -84,6 +84,15 @@ namespace SiteTests
         }
 
         [Fact]
+        public void AdvancedDescriptionSearchMatchesCategoriesAndDescriptions()
+        {
+            // 102 and 103 are "musar"; only 103 is in the ticked "Common"
+            string page = AdvancedSearch(new Dictionary<string, string> { { "txtDesc", "musar" }, { "cblIndexes$4", "True" } });
+            Assert.Contains("1 Seforim found", page);
+            Assert.Contains("מסילת ישרים", page);
+        }
+
+        [Fact]
         public void AdvancedSearchWithNoTickedCategoryShowsTheMessage()
         {
             string page = AdvancedSearch(new Dictionary<string, string> { { "txtAuth", "zalman" } });
