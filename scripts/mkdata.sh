@@ -10,7 +10,6 @@ mkdir -p "$DATA/pdfs" "$DATA/work" "$DATA/single"
 rm -f "$DATA/hbooks.db" "$DATA/user.db"
 sqlite3 "$DATA/hbooks.db" < schema/hbooks.sql
 sqlite3 "$DATA/user.db" < schema/user.sql
-if [ -n "$SAMPLE" ]; then
-    [ -x "$SAMPLE/setup.sh" ] && "$SAMPLE/setup.sh" "$DATA"
-    true
+if [ -n "$SAMPLE" ] && [ -x "$SAMPLE/setup.sh" ]; then
+    "$SAMPLE/setup.sh" "$DATA"
 fi

@@ -8,9 +8,10 @@ dotnet build tests/SiteTests/SiteTests.csproj -nologo -v q
 DATA=$PWD/out/testdata
 rm -rf "$DATA"
 scripts/mkdata.sh "$DATA" tests/data
-PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
-FCGI_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
-ULI_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
+free_port() { python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])'; }
+PORT=$(free_port)
+FCGI_PORT=$(free_port)
+ULI_PORT=$(free_port)
 export FCGI_PORT ULI_PORT
 mono out/bin/UliCatalogue/UliCatalogue.exe "$ULI_PORT" > out/uli-test.log 2>&1 &
 export ULI_STUB_PID=$!

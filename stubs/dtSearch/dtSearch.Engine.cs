@@ -101,11 +101,13 @@ namespace dtSearch.Engine
     /// <summary>A parsed request: its words and the optional xfilter file name ending.</summary>
     internal class Query
     {
+        public readonly string Request;
         public List<string> Terms = new List<string>();
         public string FileEnding;
 
         public Query(string request)
         {
+            Request = request;
             request = request ?? "";
             Match xf = Regex.Match(request, @"xfilter\s*\(\s*name\s*""([^""]*)""\s*\)", RegexOptions.IgnoreCase);
             if (xf.Success)
@@ -176,7 +178,7 @@ namespace dtSearch.Engine
             string index = q["index"], doc = q["doc"];
             Document d = Document.LoadIndex(index).FirstOrDefault(x => x.Filename == doc);
             if (d != null)
-                Items.Add(SearchJob.MakeItem(d, index, q["request"]));
+                Items.Add(SearchJob.MakeItem(d, index, new Query(q["request"])));
         }
 
         /// <summary>One "&lt;loc pg=P pos=X len=L&gt;" per hit of the current item: P the 0-based
@@ -220,7 +222,7 @@ namespace dtSearch.Engine
             foreach (string index in IndexesToSearch)
                 foreach (Document d in Document.LoadIndex(index))
                     if (query.Accepts(d))
-                        found.Add(MakeItem(d, index, Request));
+                        found.Add(MakeItem(d, index, query));
             FileCount = found.Count;
             found = found.OrderByDescending(i => i.HitCount).ToList();
             if (MaxFilesToRetrieve > 0 && found.Count > MaxFilesToRetrieve)
@@ -231,14 +233,14 @@ namespace dtSearch.Engine
             Results = new SearchResults { Items = found };
         }
 
-        internal static SearchResultsItem MakeItem(Document d, string index, string request)
+        internal static SearchResultsItem MakeItem(Document d, string index, Query query)
         {
-            int[] hits = d.HitsFor(new Query(request).Terms);
+            int[] hits = d.HitsFor(query.Terms);
             return new SearchResultsItem
             {
                 Filename = d.Filename, DisplayName = d.Filename, IndexRetrievedFrom = index,
                 DocId = d.DocId, UserFields = d.Fields, Hits = hits, HitCount = hits.Length,
-                ScorePercent = 100, Doc = d, Request = request
+                ScorePercent = 100, Doc = d, Request = query.Request
             };
         }
 
