@@ -2,7 +2,7 @@
 -- with the columns it reads. Columns that the code casts with (int) are declared int.
 CREATE TABLE IF NOT EXISTS sefer (seferid int PRIMARY KEY, sefername text, searchtitle text,
   authfullname text, searchauth text, pubplace text, pubdate text, engtitle text, engauth text,
-  engplace text, engyear text, fname text, subfolder text, sfsize int, numpages text, wordcount int,
+  engplace text, engyear text, fname text COLLATE NOCASE, subfolder text COLLATE NOCASE, sfsize int, numpages text, wordcount int,
   categories text, description1 text, libdesc text, externalUrl text, source text, uliid text,
   oclcid text, srcid text, srccode text, goodfile text);
 CREATE TABLE IF NOT EXISTS sefercontent (sfrid int, pgnum int, hnum text, pkey int);

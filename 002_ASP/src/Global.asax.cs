@@ -239,12 +239,13 @@ namespace ASP
                             if (app.Contains("/root/data/pdfs/") && lastParam.Substring(lastParam.Length - 4, 4) == ".pdf")
                             {
                                 string catname = alist[alist.Length - 2];
-                                seferExp = bizObject.getSeferByName(catname, lastParam);
+                                seferExp = bizObject.getSeferByName(lastParam, catname);
                                 if (seferExp != null)
                                 {
                                     Response.Status = "301 Moved Permanently";
-                                    string rr = Request.ApplicationPath + "/" + seferExp.seferID;
+                                    string rr = Request.ApplicationPath.TrimEnd('/') + "/" + seferExp.seferID;
                                     Response.AddHeader("Location", rr);
+                                    CompleteRequest();
                                 }
                                 else
                                 {

@@ -89,6 +89,15 @@ namespace SiteTests
         }
 
         [Fact]
+        public void OldPdfAddressRedirectsToTheSeferPage()
+        {
+            var resp = site.Get("root/data/pdfs/Common/101.pdf");
+            Assert.Equal(301, (int)resp.StatusCode);
+            Assert.Equal("/101", resp.Headers.Location.OriginalString);
+            Assert.EndsWith("unavailable.aspx", site.Get("root/data/pdfs/Common/999.pdf").Headers.Location.ToString());
+        }
+
+        [Fact]
         public void DownloadSendsTheWholePdfOrRedirectsToTheMessage()
         {
             byte[] pdf = File.ReadAllBytes(Path.Combine(Site.DataDir, "pdfs", "Common", "101.pdf"));
