@@ -32,6 +32,8 @@ public partial class _shas : System.Web.UI.Page
             Response.Redirect("message.aspx");
         }
         tooManyViews();
+        // The page's iframe calls fixIframe from this script when it loads.
+        ClientScript.RegisterClientScriptInclude("ajax", "media/hb_ajax.js");
         chkCookie();
         dropdowns();
     }

@@ -23,6 +23,8 @@ namespace SiteTests
             Assert.Contains("<a href=\"shas.aspx?mesechta=1&daf=3b&format=pdf\"  >", page);
             // StartPage 2 plus the amud's index 2
             Assert.Contains("src=\"pagefeed/aldero_org_201_4.pdf#toolbar=1", page);
+            // the script that fits the page's frame
+            Assert.Contains("src=\"media/hb_ajax.js\"", page);
         }
 
         [Fact]
