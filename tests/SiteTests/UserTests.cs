@@ -58,6 +58,12 @@ namespace SiteTests
             var returning = new Site();
             returning.Cookies.Add(new Uri(Site.Url), new Cookie("hbLogin", login.Value));
             Assert.Contains("No bookmarks", returning.Text("bookmarks"));
+            // a cookie that names no login, on a request without a referrer, logs out
+            var stale = new Site();
+            stale.Cookies.Add(new Uri(Site.Url), new Cookie("hbLogin", Guid.NewGuid().ToString()));
+            var resp = stale.Get("bookmarks");
+            Assert.Equal(302, (int)resp.StatusCode);
+            Assert.Contains("loginBox_pnlLogin", stale.Text(resp.Headers.Location.OriginalString));
         }
 
         [Fact]
@@ -81,6 +87,11 @@ namespace SiteTests
             Assert.Contains("<td>from reader</td>", list);
             Assert.Contains("<a href=\"pdfpager.aspx?req=101&amp;pgnum=1\">ספר התניא</a>", list);
             Assert.Contains("<td>from detail</td>", list);
+            // a bookmark whose sefer is gone is listed without its name
+            site.Text("bmUtil.aspx?addbookmark=1&seferid=999&pagenum=1&comment=gone");
+            list = site.Text("bookmarks");
+            Assert.Contains("<td>gone</td>", list);
+            Assert.Contains("<td>from reader</td>", list);
         }
 
         [Fact]

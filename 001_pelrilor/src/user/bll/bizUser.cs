@@ -111,7 +111,7 @@ namespace pelrilor.user.bll
             localCookie.Expires = System.DateTime.Now.AddDays(-1);
             HttpContext currContext=HttpContext.Current;
             currContext.Response.Cookies.Add(localCookie);
-            currContext.Response.Redirect(currContext.Request.ServerVariables["HTTP_REFERER"]);
+            currContext.Response.Redirect(currContext.Request.ServerVariables["HTTP_REFERER"] ?? currContext.Request.RawUrl);
         
         }
         //added for individual pages which set user field in master page

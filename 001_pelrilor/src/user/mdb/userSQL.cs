@@ -130,7 +130,7 @@ namespace pelrilor.user.mdb
         }
 
         /// <summary>
-        /// Inserts nothing when the username is unknown, but still returns true.
+        /// Returns whether a row was inserted; none is when the username is unknown.
         /// </summary>
         public bool addBookmark(string seferid, string pagenum, string comment, string username)
         {
@@ -145,9 +145,8 @@ namespace pelrilor.user.mdb
                 addParam(cmd, "@page", pagenum);
                 addParam(cmd, "@comment", comment);
                 addParam(cmd, "@username", username);
-                cmd.ExecuteNonQuery();
+                return cmd.ExecuteNonQuery() > 0;
             }
-            return true;
         }
         public bool deleteBookmark(string seferid, string pagenum,string username)
         {
@@ -161,9 +160,8 @@ namespace pelrilor.user.mdb
                 addParam(cmd, "@username", username);
                 addParam(cmd, "@seferid", seferid);
                 addParam(cmd, "@page", pagenum);
-                cmd.ExecuteNonQuery();
+                return cmd.ExecuteNonQuery() > 0;
             }
-            return true;
         }
   
 
@@ -213,7 +211,7 @@ namespace pelrilor.user.mdb
 
         /// <summary>
         /// Runs one catalogue query per bookmark. A sefer that is missing or not marked goodfile
-        /// makes s null, and reading its fields then throws.
+        /// makes s null, and the bookmark is then listed without its name and author.
         /// </summary>
         private bookmark GetBookMarkFromReader(IDataReader reader)
         {
@@ -223,8 +221,11 @@ namespace pelrilor.user.mdb
             bm.Comment = (string)reader["desc"];
             bm.Creationdate = (DateTime)reader["bcreationdt"];
             sefer s=bizObject.getSeferByID(bm.SeferID.ToString());
-            bm.Sefername = s.sefername;
-            bm.Auth = s.authfullname;
+            if (s != null)
+            {
+                bm.Sefername = s.sefername;
+                bm.Auth = s.authfullname;
+            }
             return bm;
         }
 
