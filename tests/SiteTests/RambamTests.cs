@@ -101,6 +101,8 @@ namespace SiteTests
             Assert.Contains("X-Amz-Credential=SAMPLEACCESSKEY", page);
             Assert.Contains(">English Audio</a>", page);
             Assert.Equal("", site.Text("hbaws.aspx?rid=3"));
+            // a halacha in a middle perek of a shiur over three perakim
+            Assert.Contains("/shiurim/yesodei2.mp3?", site.Text("hbaws.aspx?rid=4"));
         }
     }
 }

@@ -6,13 +6,14 @@ INSERT INTO sefer (seferid, sefername, searchtitle, authfullname, searchauth, pu
  (104, 'סידור תפלה', 'סידור תפלה siddur tefillah', 'שניאור זלמן', 'שניאור זלמן shneur zalman', 'קאפוסט', 'תקע"ו', 'Siddur Tefillah', 'Shneur Zalman', 'Kopust', '1816', '104.pdf', 'kadmonim', 1, '1', 40, 'tefillah', 'Prayer book', '', '', '', '1');
 -- the table of contents of 101
 INSERT INTO sefercontent (sfrid, pgnum, hnum, pkey) VALUES (101, 1, 'הקדמה', 1), (101, 3, 'פרק ב', 2);
--- Rambam: three halachos over two seforim and two hilchos, commentaries, Raavad, bios, a shiur
+-- Rambam: four halachos over two seforim and two hilchos, commentaries, Raavad, bios, a shiur
 INSERT INTO allhilchos (hnum, hname) VALUES ('1', 'יסודי התורה'), ('2', 'קריאת שמע');
-INSERT INTO hebnums (ois, osval) VALUES ('א', '1'), ('ב', '2');
+INSERT INTO hebnums (ois, osval) VALUES ('א', '1'), ('ב', '2'), ('ג', '3');
 INSERT INTO rambam (rid, sefer, hilchos, perek, halocha, rcopy) VALUES
  (1, 'המדע', 'יסודי התורה', 'א', 'א', 'Yesod hayesodos vaamud hachochmos: emunah first halacha.'),
  (2, 'המדע', 'יסודי התורה', 'א', 'ב', 'The second halacha of the first perek.'),
- (3, 'אהבה', 'קריאת שמע', 'א', 'א', 'Krias shema twice every day.');
+ (3, 'אהבה', 'קריאת שמע', 'א', 'א', 'Krias shema twice every day.'),
+ (4, 'המדע', 'יסודי התורה', 'ב', 'ג', 'The third halacha of the second perek.');
 INSERT INTO meforshim (mfid, mtitle, mcopy, mhalocha) VALUES
  (1, 'כסף משנה', 'Kesef mishneh on the first halacha.', 'א'),
  (2, 'השגות הראבד', 'Raavad argues on the first halacha.<br />', 'א'),
@@ -20,7 +21,8 @@ INSERT INTO meforshim (mfid, mtitle, mcopy, mhalocha) VALUES
 INSERT INTO prelinked (rrow, mrow) VALUES (1, 1), (1, 2), (1, 3), (2, 3);
 INSERT INTO bios (bid, meftitle, biotxt) VALUES (1, 'כסף משנה', 'Bio of the Kesef Mishneh'), (2, 'השגות הראבד', 'Bio of the Raavad');
 INSERT INTO engshiurim (halachoname, startperek, starthalocha, endperek, endhalocha, mp3link) VALUES
- ('יסודי התורה', 1, 1, 1, 2, 'http://audio.aldero.org/shiurim/yesodei1.mp3');
+ ('יסודי התורה', 1, 1, 1, 2, 'http://audio.aldero.org/shiurim/yesodei1.mp3'),
+ ('יסודי התורה', 1, 3, 3, 1, 'http://audio.aldero.org/shiurim/yesodei2.mp3');
 -- Shas: two mesechtos with their books, Hebrew numerals, daf yomi (dated by setup.sh), a referring
 -- sefer and the text of one amud
 INSERT INTO seforimshas (msnum, hbmesechta, startpage, seferid, maxdaf, fname, subfolder) VALUES

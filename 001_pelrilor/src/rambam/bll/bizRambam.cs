@@ -159,7 +159,8 @@ namespace pelrilor.rambam.bll
                 return null;
             try
             {
-                sefer = Seforim.GetByIndex(int.Parse(sefer) - 1).ToString();
+                if (bizObject.IsNumeric(sefer))
+                    sefer = Seforim.GetByIndex(int.Parse(sefer) - 1).ToString();
                 
 
                 if (bizObject.IsNumeric(hilchos))

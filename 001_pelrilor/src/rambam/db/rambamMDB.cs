@@ -153,7 +153,7 @@ namespace pelrilor.rambam.db
                 return null;
             string sql = "select mp3link from engshiurim ";
             sql += "where halachoname=@p0 and startperek<= @p1 and endperek>=@p2";
-            sql += " and ((startperek=@p3 and starthalocha<=@p4)or (startperek<@p5 and endhalocha>=@p6))";
+            sql += " and (startperek<@p3 or starthalocha<=@p4) and (endperek>@p5 or endhalocha>=@p6)";
             return getSingleRecord(sql, new object[] { hilchos, perek, perek, perek, halocha, perek, halocha });
         }
             
