@@ -46,7 +46,7 @@ public static class searchlogger
                 addParam(comm, "@title", title);
                 addParam(comm, "@auth", auth);
                 addParam(comm, "@colls", localcolls);
-                addParam(comm, "@time", DateTime.Now.ToLongTimeString());
+                addParam(comm, "@time", DateTime.Now.ToString());
                 comm.ExecuteNonQuery();
             }
         }

@@ -344,10 +344,11 @@ public static class bizObject
 
     public static state currState(HttpContext htc)
     {
-        state st = (state)HttpContext.Current.Session["state"];
+        state st = (state)htc.Session["state"];
         if (st == null)
         {
             st = new state();
+            htc.Session.Add("state", st);
         }
         return st;
     }
@@ -909,7 +910,7 @@ public static class bizObject
     public static BindingList<sefer> getSeforimByField(string req, string field,int PagerPos)
     {
 
-        List<sefer> sfList = null;
+        List<sefer> sfList = new List<sefer>();
         state states = currState();
 
         // Author, title and place searches use fuzziness "2". The date search uses "0".
@@ -917,11 +918,11 @@ public static class bizObject
         {
             case "usp001":
             case "usp002"://by author
-                 sfList = DTDB(req,"","",states,"2","","",PagerPos);
+                 sfList = DTDB("",req,"",states,"2","","",PagerPos);
                 break;
             case "usp003":
             case "usp004"://by title
-                sfList = DTDB("", req, "", states, "2", "", "",PagerPos);
+                sfList = DTDB(req, "", "", states, "2", "", "",PagerPos);
                 break;
             case "usp005":
             case "usp006"://by pubplace

@@ -73,7 +73,7 @@ namespace pelrilor.bll
                 return false;
             }
 
-            hitInfo.Hits++;
+            System.Threading.Interlocked.Increment(ref hitInfo.Hits);
 
             // Only the first hit inserts into the cache with an absolute expiry. Later hits change
             // the same cached object, so the count resets only when the entry expires.

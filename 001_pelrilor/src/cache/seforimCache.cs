@@ -218,7 +218,7 @@ namespace pelrilor.cache
                                             + "libdesc like '%" + desc + "%') ";
                 }
             }
-            criteria = criteria + " and subfolder in (" + subfolderList(subfolders) + ")";
+            criteria = criteria + "and subfolder in (" + subfolderList(subfolders) + ")";
             // If title was null, criteria starts with "and " and the first four characters are cut
             // off. A non-null title leaves a leading space, so this check does not match in that
             // case.
@@ -271,14 +271,14 @@ namespace pelrilor.cache
           }
         /// <summary>
         /// Reloaded when the cache is empty or was filled on a different calendar day, so the
-        /// daily-page marker moves at midnight. Clear and refill are not locked against concurrent
-        /// requests.
+        /// daily-page marker moves at midnight. The list is refilled as a new one and then swapped
+        /// in, so concurrent requests never see it half filled.
         /// </summary>
         internal static List<dafyomi> dafyomiList()
         {
             if (_dafyomis.Count==0 || (_dafyomis[0].cachedDate != DateTime.Now.ToShortDateString()))
             {
-                _dafyomis.Clear();
+                List<dafyomi> fresh = new List<dafyomi>();
                 using (dbSQL2 db = new dbSQL2())
                 {
                      using (DataTable dt = db.getDafYomi())
@@ -301,10 +301,11 @@ namespace pelrilor.cache
                                 d.Description = r[3].ToString();
                             }
                             d.cachedDate = DateTime.Now.ToShortDateString();
-                            _dafyomis.Add(d);
+                            fresh.Add(d);
                         }
                     }
                 }
+                _dafyomis = fresh;
             }
             return _dafyomis;
         }

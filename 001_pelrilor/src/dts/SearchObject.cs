@@ -63,7 +63,6 @@ namespace pelrilor.dts {
                 indexes.Add(FileParts[0]);//only the seferid for the index - this makes sure it is a search.
                 ocr = ocr + " and xfilter(name \"*\\" + fileSpec + "\")";
             }
-            SearchType = "";
         }
 
         private string makePhrase(string ocr)

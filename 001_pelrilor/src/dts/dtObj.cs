@@ -56,7 +56,7 @@ namespace pelrilor.dts
             {
                 // Skipped when rambam is the only index, leaving sl empty apart from the rambam
                 // row.
-                sl = getSeforim(so, false, PagerPos);
+                sl = getSeforim(so, false, PagerPos) ?? new List<sefer>();
             }
             // Must run before the rambam row and the padding are inserted, since fillSL decides
             // from sl[0] whether details are missing.
@@ -121,7 +121,7 @@ namespace pelrilor.dts
                     using (SearchJob job = new SearchJob())
                     {
                         job.Request = so.ocr;
-                        job.Request.Trim();
+                        job.Request = job.Request.Trim();
                         job.MaxFilesToRetrieve = _maxOCRresults;
                         job.AutoStopLimit = _maxSearchDocs;
                         job.TimeoutSeconds = _dtsTimeout;
@@ -357,8 +357,9 @@ namespace pelrilor.dts
                 else
                 {
                     // Reading one item further keeps the page size when an item has no source
-                    // index, and stays bounded by the Count check in the loop.
-                    showlimit++;
+                    // index, as long as the results hold one more.
+                    if (showlimit < so.ResultsOfSearch.Count)
+                        showlimit++;
                     bizObject.logErrs("bad GetNthDoc(i):" + i + so.SearchTerm + " - " + PagerPos);
                 }
             } //for seforim list

@@ -84,7 +84,7 @@ namespace pelrilor.encryption
 		{
 			// Open the files
 			FileStream fsIn = new FileStream (fileIn, FileMode.Open, FileAccess.Read);
-			FileStream fsOut = new FileStream (fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+			FileStream fsOut = new FileStream (fileOut, FileMode.Create, FileAccess.Write);
 
 			PasswordDeriveBytes pdb = new PasswordDeriveBytes (Password, 
 				new byte[] {  0x00, 0x00, 0x00, 0x00, 0x00, 
@@ -209,7 +209,7 @@ namespace pelrilor.encryption
 		{
 			// Open the files
 			FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-			FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+			FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write);
 
 			PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, 
 				new byte[] {0x00, 0x00, 0x00, 0x00, 0x00, 

@@ -230,7 +230,7 @@ namespace pelrilor.hiliter
                 hiliteKey = htc.Server.UrlEncode(hiliteKey);
                 //build pdf object parameter
                 string x = "pagefeed/aldero_org_" + seferid + "_" + pageNum +
-                    ".pdf#xml=http://" + bizObject.getRoot() + "hilite.aspx?pgnum=" + pageNum + "&st=" + searchterm + "&hilite=" + hiliteKey + "&toolbar=1&navpanes=0&statusbar=0&view=FitH";
+                    ".pdf#xml=http://" + bizObject.getRoot() + "hilite.aspx?pgnum=" + pageNum + "&st=" + htc.Server.UrlEncode(searchterm) + "&hilite=" + hiliteKey + "&toolbar=1&navpanes=0&statusbar=0&view=FitH";
 
 
                 // For seferid "12" and pageNum 7 the path starts "pagefeed/aldero_org_12_7.pdf".
