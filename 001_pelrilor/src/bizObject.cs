@@ -749,7 +749,7 @@ public static class bizObject
         string[] sw = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"].ToString().Split('/');
         for (int i = 1; i < sw.Length - 1; i++)
         {
-            root += "/" + sw.GetValue(i) + "/";
+            root += "/" + sw.GetValue(i);
         }
         if (root.LastIndexOf('/') != root.Length - 1 || root == "")
         {

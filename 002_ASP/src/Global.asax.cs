@@ -72,6 +72,10 @@ namespace ASP
             {
                 app = app.Substring(7, (app.Length - 7));
             }
+            else if (app.StartsWith("https://"))
+            {
+                app = app.Substring(8);
+            }
 
             if ((app.Substring((app.Length - 1), 1) == "/"))
             {
@@ -343,7 +347,7 @@ namespace ASP
             try
             {
                 Response.ContentType = "image/jpeg";
-                Response.AddHeader("Expires", DateTime.Now.AddMonths(1).ToString());
+                Response.AddHeader("Expires", DateTime.UtcNow.AddMonths(1).ToString("R"));
                 Response.TransmitFile(path);
                 CompleteRequest();
             }

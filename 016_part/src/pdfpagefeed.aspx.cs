@@ -89,7 +89,7 @@ public partial class pdfshow : System.Web.UI.Page
                 Response.ContentType = "application/pdf";
                 Response.AddHeader("Content-Disposition", "inline;filename=seferid_" + sf.seferID + "_page_" + pageNum.ToString() + ".pdf");
                 // An expiry one month ahead lets clients cache the unchanging page.
-                Response.AddHeader("Expires", DateTime.Now.AddMonths(1).ToString());
+                Response.AddHeader("Expires", DateTime.UtcNow.AddMonths(1).ToString("R"));
 
                 Response.TransmitFile(singlePagePath);
             }

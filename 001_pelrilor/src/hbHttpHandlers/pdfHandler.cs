@@ -66,14 +66,17 @@ namespace pelrilor.hbHttpHandlers
                     //Get the Requested Bytes to restart downloading        
                     httpContext.Response.StatusCode = 206;
                     // "bytes=500-" splits into "bytes", "500" and "", so range[1] is the start
-                    // offset. Any end offset is ignored and the rest of the file is sent. A
-                    // non-numeric start throws.
+                    // offset; "bytes=-500" (the last 500 bytes) leaves range[1] empty. Any end
+                    // offset is ignored and the rest of the file is sent. A non-numeric start
+                    // throws.
                     string[] range = httpContext.Request.Headers["Range"].Split(new char[] { '=', '-' });
-                    startBytes = Convert.ToInt64(range[1]);
+                    startBytes = range[1] == "" ? Math.Max(0, fileSize - Convert.ToInt64(range[2])) : Convert.ToInt64(range[1]);
 
-                    // A start outside the file ends the response without writing any body.
+                    // A start outside the file is answered 416 without any body.
                     if (startBytes < 0 || startBytes >= fileSize)
                     {
+                        httpContext.Response.StatusCode = 416;
+                        httpContext.Response.AddHeader("Content-Range", "bytes */" + fileSize);
                         return;
                     }
 
@@ -84,9 +87,9 @@ namespace pelrilor.hbHttpHandlers
                 // 40000.
                 httpContext.Response.AddHeader("Content-Length", (fileSize - startBytes).ToString());
 
-                if (startBytes > 0)
+                if (httpContext.Request.Headers["Range"] != null)
                 {
-                    // Added only for a nonzero start; the example above gives 60000-99999/100000.
+                    // Added to every partial answer; the example above gives 60000-99999/100000.
                     httpContext.Response.AddHeader("Content-Range", string.Format(" bytes {0}-{1}/{2}", startBytes, fileSize - 1, fileSize));
                 }
 
