@@ -193,7 +193,7 @@ public partial class detail : System.Web.UI.Page, System.Web.SessionState.IRequi
         lblAuth.Text = Server.HtmlEncode(sf.EngAuth);
         lblSrc.Text = Server.HtmlEncode(sf.Source);
 
-        if (sf.OCLC.Length > 0)
+        if (sf.ULI.Length > 0)
         {
             hlULI.Text = Server.HtmlEncode(sf.ULI);
             hlULI.NavigateUrl = "uli.aspx?uli=" + sf.ULI;

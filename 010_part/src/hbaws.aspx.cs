@@ -69,7 +69,8 @@ public partial class hbaws : System.Web.UI.Page
             }
             catch (Exception ex)
             {
-                // Signing failures yield empty output without logging, unlike getFilePath.
+                // Signing failures are logged, like getFilePath's, and yield empty output.
+                bizObject.logErrs(ex.ToString());
                 return "";
             }
         }

@@ -314,7 +314,7 @@ public partial class rambam :System.Web.UI.Page, System.Web.SessionState.IRequir
 		// as "3, 4".
 		if(spl.Length>1)
 		{
-			sht = "<span style=\"text-weight:bold\">[שייך להלכה " + _currSelection.ShayichTo.Replace(" ",", ") +
+			sht = "<span style=\"font-weight:bold\">[שייך להלכה " + _currSelection.ShayichTo.Replace(" ",", ") +
 				"]</span><br />";
 		}		
 		LiteralControl lit = new LiteralControl(sht + _currSelection.Peirush);
@@ -422,11 +422,11 @@ public partial class rambam :System.Web.UI.Page, System.Web.SessionState.IRequir
 			lblSearchTerm.Text = "Search session has expired";
 			return;
 		}
-		// The requested hit number is clamped into 1..Count, so hitnum=0 becomes 1 and hitnum=99
-		// with 20 hits becomes 20.
-		if(Hitnum > rhl.Count)
+		// The requested hit number is clamped into 1..Count, and to the maxUIResults hits that
+		// showJumper lists, so hitnum=0 becomes 1 and hitnum=99 with 20 hits becomes 20.
+		if(Hitnum > Math.Min(rhl.Count, bizObject.maxUIResults))
 		{
-			Hitnum = rhl.Count;
+			Hitnum = Math.Min(rhl.Count, bizObject.maxUIResults);
 		}
 		else if(Hitnum < 1)
 		{

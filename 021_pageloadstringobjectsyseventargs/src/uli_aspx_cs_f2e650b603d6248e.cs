@@ -50,6 +50,7 @@ public partial class uli : System.Web.UI.Page
             DataStrm = DataResp.GetResponseStream();
             DataStrmRd = new StreamReader(DataStrm);
             DataStr = DataStrmRd.ReadToEnd();
+            DataResp.Close();
             //FIND THE ALEPH_SESSION_ID IN THE RESPONSE
 
             regRgx = new Regex("ALEPH_SESSION_ID[ =]*([A-Z0-9]*)");
@@ -74,6 +75,7 @@ public partial class uli : System.Web.UI.Page
                 DataStrm = DataResp.GetResponseStream();
                 DataStrmRd = new StreamReader(DataStrm);
                 DataStr = DataStrmRd.ReadToEnd();
+                DataResp.Close();
 
                 // Links in the scan page carry an explicit :80 port and the same session id.
                 regRgx = new Regex("http://aleph3.libnet.ac.il:80/F/" + ALEPH_SESSION_ID + "-[0-9]{5,5}[?]func=direct&doc_number=[0-9]*");

@@ -64,6 +64,19 @@ namespace SiteTests
             page = site.Text("rambam.aspx?hilite=" + key + "&hitnum=2");
             Assert.Contains("vaamud hachochmos: <span class=\"hit\">emunah</span> first halacha.", page);
             Assert.Contains("&hitnum=1\"  >Previous", page);
+            // a hit past the maxUIresults listed in the drop-down opens the last listed one
+            Site.SetAppSetting("maxUIresults", "1");
+            try
+            {
+                key = RambamHits("emunah");
+                page = site.Text("rambam.aspx?hilite=" + key + "&hitnum=2");
+                Assert.Contains("<option selected=\"selected\" value=\"1\">1 (100%)</option>", page);
+                Assert.Contains("Kesef mishneh explains <span class=\"hit\">emunah</span> here.", page);
+            }
+            finally
+            {
+                Site.SetAppSetting("maxUIresults", "500");
+            }
         }
 
         [Fact]

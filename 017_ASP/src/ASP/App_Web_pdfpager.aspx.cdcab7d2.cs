@@ -460,7 +460,7 @@ namespace ASP {
     function sits() {
         var el = document.getElementById('st');
         // load search frame
-        top.getElementById(""rightframe"").src='pdfsearch.aspx?seferid=");
+        top.document.getElementById(""rightframe"").src='pdfsearch.aspx?seferid=");
             // The book id is written raw into a JavaScript string literal, so its value must hold
             // no quote or line break.
             @__w.Write(this._seferid);
