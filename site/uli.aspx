@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="uli_aspx_cs_f2e650b603d6248e.cs" Inherits="uli" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="uli.aspx.cs" Inherits="uli" %>
 
 <html>
 <head>
