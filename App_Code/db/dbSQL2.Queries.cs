@@ -45,16 +45,11 @@ namespace pelrilor.db
         /// </summary>
         internal DataTable getDafYomi()
         {
-            string sql = "";
-            string[] stringv = new string[5];
-            stringv[0] = "SELECT msnum,daf,seculardate,hbdtdesc||' / '||strftime('%m/%d/%Y',seculardate)||' - '||hbmesechta||' דף '||hebdaf from seforimshas,dafyomi where mnum=msnum  and seculardate between '";
             // Dates use yyyy-MM-dd so they compare as text against seculardate in the between
             // clause.
-            stringv[1] = DateTime.Now.AddDays(-14.0).ToString("yyyy-MM-dd");
-            stringv[2] = "' and '";
-            stringv[3] = DateTime.Now.AddDays(5.0).ToString("yyyy-MM-dd");
-            stringv[4] = "' order by seculardate";
-            sql = string.Concat(stringv);
+            string sql = "SELECT msnum,daf,seculardate,hbdtdesc||' / '||strftime('%m/%d/%Y',seculardate)||' - '||hbmesechta||' דף '||hebdaf from seforimshas,dafyomi where mnum=msnum  and seculardate between '"
+                + DateTime.Now.AddDays(-14).ToString("yyyy-MM-dd") + "' and '"
+                + DateTime.Now.AddDays(5).ToString("yyyy-MM-dd") + "' order by seculardate";
             return this.getDatatable(sql);
         }
 
@@ -65,15 +60,9 @@ namespace pelrilor.db
             {
                 return null;
             }
-            string sql;
-            string[] stringv = new string[5];
-            stringv[0] = "select rhbid,rstartpage,rendpage,sefername from referring ,sefer where seferid=rhbid and rmnum=";
-            stringv[1] = mnum.ToString();
-            stringv[2] = " and rdaf='";
             // Doubles single quotes so the value cannot close the SQL string literal.
-            stringv[3] = daf.Replace("'", "''");
-            stringv[4] = "'";
-            sql = string.Concat(stringv);
+            string sql = "select rhbid,rstartpage,rendpage,sefername from referring ,sefer where seferid=rhbid and rmnum="
+                + mnum.ToString() + " and rdaf='" + daf.Replace("'", "''") + "'";
             return this.getDatatable(sql);
         }
 
