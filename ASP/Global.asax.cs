@@ -18,7 +18,7 @@ namespace ASP
 
         public override string GetVaryByCustomString(HttpContext context, string arg)
         {
-            if ((arg == "domain"))
+            if (arg == "domain")
             {
                 return context.Request.Url.Host;
             }
@@ -68,18 +68,18 @@ namespace ASP
                 return;
             }
 
-            if (app.Substring(0, 7) == ("http://"))
+            if (app.Substring(0, 7) == "http://")
             {
-                app = app.Substring(7, (app.Length - 7));
+                app = app.Substring(7, app.Length - 7);
             }
             else if (app.StartsWith("https://"))
             {
                 app = app.Substring(8);
             }
 
-            if ((app.Substring((app.Length - 1), 1) == "/"))
+            if (app.Substring(app.Length - 1, 1) == "/")
             {
-                app = app.Substring(0, (app.Length - 1));
+                app = app.Substring(0, app.Length - 1);
             }
 
             if (app.Contains("javascript"))
@@ -87,18 +87,18 @@ namespace ASP
                 Response.Redirect("http://example.com");
             }
 
-            if ((((app == "www.aldero.org/") 
-                        || (app == "www.aldero.org")) 
-                        || (app == "aldero.org")) 
-                        || (app == "aldero.org/"))
+            if (app == "www.aldero.org/" 
+                        || app == "www.aldero.org" 
+                        || app == "aldero.org" 
+                        || app == "aldero.org/")
             {                
                 System.Web.HttpContext.Current.RewritePath("~/home.aspx");
             }
 
-            if ((((app == "www.mimevia.com/") 
-                        || (app == "www.mimevia.com")) 
-                        || (app == "mimevia.com")) 
-                        || (app == "mimevia.com/"))
+            if (app == "www.mimevia.com/" 
+                        || app == "www.mimevia.com" 
+                        || app == "mimevia.com" 
+                        || app == "mimevia.com/")
             {
                 System.Web.HttpContext.Current.RewritePath("~/home.aspx");
             }
@@ -106,33 +106,32 @@ namespace ASP
             char[] parts = { '/' };
             string[] alist = app.Split(parts);
 
-            string lastParam = alist.GetValue((alist.Length - 1)).ToString().ToLower();
+            string lastParam = alist[alist.Length - 1].ToLower();
 
-            if ((lastParam.Contains(".css") 
-                        || (lastParam.Contains(".axd") 
-                        || (lastParam.Contains(".axd") 
-                        || (lastParam.Contains(".gif") 
-                        || (lastParam.Contains(".html") 
-                        || lastParam.Contains(".js"))))))) 
+            if (lastParam.Contains(".css") 
+                        || lastParam.Contains(".axd") 
+                        || lastParam.Contains(".gif") 
+                        || lastParam.Contains(".html") 
+                        || lastParam.Contains(".js")) 
             { 
                 return; 
             }
 
             checkDDOS();
 
-            if ((lastParam == "home"))
+            if (lastParam == "home")
             {
                 System.Web.HttpContext.Current.RewritePath("~/home.aspx");
             }
-            else if ((lastParam == "browse"))
+            else if (lastParam == "browse")
             {
                 System.Web.HttpContext.Current.RewritePath("~/browse.aspx");
             }
-            else if ((lastParam == "shas"))
+            else if (lastParam == "shas")
             {
                 System.Web.HttpContext.Current.RewritePath("~/shas.aspx");
             }
-            else if ((lastParam == "advanced"))
+            else if (lastParam == "advanced")
             {
                 System.Web.HttpContext.Current.RewritePath("~/advanced.aspx");
             }
@@ -140,20 +139,20 @@ namespace ASP
             {
                 System.Web.HttpContext.Current.RewritePath("~/rambam.aspx");
             }
-            else if ((lastParam == "about"))
+            else if (lastParam == "about")
             {
                 System.Web.HttpContext.Current.RewritePath("~/about.aspx");
             }
-            else if ((lastParam == "bookmarks"))
+            else if (lastParam == "bookmarks")
             {
                 System.Web.HttpContext.Current.RewritePath("~/bookmarks.aspx");
             }
-            else if ((lastParam == "favicon.ico") 
-                        && Request.Url.Host.ToString().ToLower().Contains("chabad"))
+            else if (lastParam == "favicon.ico" 
+                        && Request.Url.Host.ToLower().Contains("chabad"))
             {
                 System.Web.HttpContext.Current.RewritePath("~/faviconclb.ico");
             }
-            else if ((lastParam == "robots.txt") 
+            else if (lastParam == "robots.txt" 
                         && app.Contains("mimevia.com"))
             {
                 System.Web.HttpContext.Current.RewritePath("~/robotsclbo.txt");
@@ -168,11 +167,11 @@ namespace ASP
 
 
                 #region REWRITE
-                if (((app.Contains("thumbs/") || app.Contains("thumbsmall/")) && (lastParam.Contains(".jpg") && (lastParam.Length > 4))))
+                if ((app.Contains("thumbs/") || app.Contains("thumbsmall/")) && lastParam.Contains(".jpg") && lastParam.Length > 4)
                 {
                     bool small = app.Contains("thumbsmall/");
 
-                    string pidpage = lastParam.Substring(0, (lastParam.Length - 4));
+                    string pidpage = lastParam.Substring(0, lastParam.Length - 4);
                     string path = bizObject.getThumbnailPath(pidpage, small);
                     if (path != "")
                     {
@@ -184,16 +183,12 @@ namespace ASP
                         Response.Status = "404 Not Found";
                     }
                 }
-                else if (((app.Contains("/pagefeed/") || app.Contains("pdfpagefeed")) 
-                            && (lastParam.Contains("_") 
-                            && lastParam.Contains(".pdf"))))
+                else if ((app.Contains("/pagefeed/") || app.Contains("pdfpagefeed")) 
+                            && lastParam.Contains("_") 
+                            && lastParam.Contains(".pdf"))
                 {
 
                     string redirect = "";
-                    if (Request.UrlReferrer != null)
-                    {
-                        string s = Request.UrlReferrer.ToString();
-                    }
 
                     System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("aldero_org_[0-9]*_[0-9]*.pdf");
 
@@ -212,7 +207,7 @@ namespace ASP
                     string lastParamDollar = lastParam.Replace("aldero_org_", "");
                     int indofpage = lastParamDollar.IndexOf("_");
                     int indofdot = lastParamDollar.IndexOf(".");
-                    rev = "~/" + redirect + "?req=" + lastParamDollar.Substring(0, indofpage) + "&pgnum=" + lastParamDollar.Substring(indofpage + 1, (indofdot - indofpage - 1));
+                    rev = "~/" + redirect + "?req=" + lastParamDollar.Substring(0, indofpage) + "&pgnum=" + lastParamDollar.Substring(indofpage + 1, indofdot - indofpage - 1);
                     checkDDOS2();
 
                     System.Web.HttpContext.Current.RewritePath(rev);
@@ -224,7 +219,7 @@ namespace ASP
                 else
                     if (bizObject.IsNumeric(lastParam))
                     {
-                        if ((alist.Length == 2) || ((alist.Length == 3) && (alist.GetValue(1).ToString() == "beta")) || ((alist.Length == 3) && (alist.GetValue(1).ToString() == "hbsite")))
+                        if (alist.Length == 2 || (alist.Length == 3 && alist[1] == "beta") || (alist.Length == 3 && alist[1] == "hbsite"))
                         {
                             app = "~/detail.aspx?req=" + lastParam;
                             System.Web.HttpContext.Current.RewritePath(app);
@@ -272,7 +267,7 @@ namespace ASP
                                         int ind = app.IndexOf("hbid=");
                                         if (ind > 0)
                                         {
-                                            string id = app.Substring((ind + 5), (app.Length - ind - 5));
+                                            string id = app.Substring(ind + 5, app.Length - ind - 5);
                                             bizObject.logErrs("redirecting mimevia: " + (Request.UrlReferrer != null ? Request.UrlReferrer.AbsolutePath : ""));
                                             if (bizObject.IsNumeric(id))
                                             {
@@ -290,7 +285,7 @@ namespace ASP
                                 }
                             }
 
-                if ((app.Contains("rambam.aspx") || app.Contains("shas.aspx")))
+                if (app.Contains("rambam.aspx") || app.Contains("shas.aspx"))
                 {
                     checkDDOS2();
                 }
@@ -309,7 +304,7 @@ namespace ASP
 
         private bool isAdwords(ref string lparm)
         {
-            if ((lparm.Length < 9) || (!("usp001~usp002~usp003~usp004~usp005~usp006~usp007~".Contains(lparm.Substring(0, 6)))))
+            if (lparm.Length < 9 || !"usp001~usp002~usp003~usp004~usp005~usp006~usp007~".Contains(lparm.Substring(0, 6)))
             {
                 return false;
             }

@@ -342,7 +342,7 @@ public partial class rambam :System.Web.UI.Page, System.Web.SessionState.IRequir
 	}
 	private void hilchosChanged()
 	{
-		SortedList sl = bizRambam.Perokim((string)ddlHilchos.Items[ddlHilchos.SelectedIndex].Text);
+		SortedList sl = bizRambam.Perokim(ddlHilchos.Items[ddlHilchos.SelectedIndex].Text);
 		ddlPerek.DataTextField="Value";
 		ddlPerek.DataValueField="Key";
 		ddlPerek.DataSource = sl;
@@ -362,8 +362,8 @@ public partial class rambam :System.Web.UI.Page, System.Web.SessionState.IRequir
 	}
 	private void perekChanged()
 	{
-		SortedList sl = bizRambam.Halochos((string)ddlHilchos.Items[ddlHilchos.SelectedIndex].Text,
-			(string)ddlPerek.Items[ddlPerek.SelectedIndex].Text);
+		SortedList sl = bizRambam.Halochos(ddlHilchos.Items[ddlHilchos.SelectedIndex].Text,
+			ddlPerek.Items[ddlPerek.SelectedIndex].Text);
 		ddlHalocha.DataTextField="Value";
 		ddlHalocha.DataValueField="Key";
 		ddlHalocha.DataSource = sl;

@@ -37,7 +37,7 @@ namespace pelrilor.hiliter
             int lPage=-1;
             foreach(hilite hl in _hlColl)
             {
-                if ((hl.page) > lPage)
+                if (hl.page > lPage)
                 {
                     pgs.Add((hl.page + 1).ToString());
                     lPage = hl.page;
