@@ -36,7 +36,7 @@ public partial class hbaws : System.Web.UI.Page
             if (path != null && path != "")
             {
                 // Stripping the public host leaves the object key relative to the bucket, which
-                // doOS3 signs; a path on any other host passes through unchanged.
+                // doS3 signs; a path on any other host passes through unchanged.
                 path = path.Replace("http://audio.aldero.org/", ""); //replace actual path to file path
                 return doS3(path);
             }

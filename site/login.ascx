@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="login.ascx.cs" Inherits="contact" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="login.ascx.cs" Inherits="login" %>
 <asp:Panel ID="pnlLogin" runat="server" Visible="False">
                 <table style="margin-top:1em;width:300px;margin-left:auto;margin-right:auto">
                     <tr>

@@ -7,10 +7,10 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 /// <summary>
-/// Code-behind for login.ascx; the markup's Inherits="contact" binds to this class name, so
+/// Code-behind for login.ascx; the markup's Inherits="login" binds to this class name, so
 /// renaming one needs the other.
 /// </summary>
-public class contact : System.Web.UI.UserControl {
+public class login : System.Web.UI.UserControl {
   //*** Variables
   protected System.Web.UI.WebControls.Label lblnotfound;
   protected System.Web.UI.WebControls.TextBox txtUserID;
@@ -91,6 +91,6 @@ public class contact : System.Web.UI.UserControl {
     }
   }
 
-  public contact() {
+  public login() {
   }
 }

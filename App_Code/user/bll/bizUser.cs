@@ -26,11 +26,11 @@ namespace pelrilor.user.bll
             
         }
 
-        public static string goodGUI(string guid)
+        public static string goodGUID(string guid)
         {
             if(bizObject.currState().userName=="")
             {
-                string name= _userSQL.goodGUI(guid);
+                string name= _userSQL.goodGUID(guid);
                 if (name != "")
                 {//successful login, set up state stuff.
                     bizObject.setUserName(name);
@@ -99,7 +99,7 @@ namespace pelrilor.user.bll
 
         public static bool userFromCookie(HttpCookie hc)
         {//assumes cookie exists
-            string liuname=goodGUI(hc.Value);
+            string liuname=goodGUID(hc.Value);
             if (liuname == "")
                 doLogout();
             return liuname !="";

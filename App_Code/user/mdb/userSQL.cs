@@ -21,7 +21,7 @@ namespace pelrilor.user.mdb
         /// <summary>
         /// Returns the username for a session guid, or "" when there is none.
         /// </summary>
-        public string  goodGUI(string guid)
+        public string  goodGUID(string guid)
         {
             string sql = "select username from hbuser where uguid=@guid";
 
